@@ -1,0 +1,20 @@
+using System;
+using System.Windows.Forms;
+
+namespace topsis3
+{
+public partial class Form1 : System.Windows.Forms.Form
+  {
+	   private System.Windows.Forms.ListBox listBox1;
+       private void btn_open_excel_Click(object sender, EventArgs e)
+        {
+            new_open_excel();
+        }
+	    private void button1_Click_1(object sender, EventArgs e)
+        {
+            if (listBox1.Items.Count!=0 && listBox1.SelectedItem != null){
+            open_file_listbox(listBox1.SelectedItem.ToString());
+			}
+        }
+	}   
+}
