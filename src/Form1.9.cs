@@ -3,7 +3,7 @@
  * arrays when an expert is added, removes grid rows and columns and renumbers their headers,
  * copies and pastes tab-separated grid text, and manages the list of saved workbooks. The sizes
  * used as array dimensions live in the shared fields z, x and y. The handlers change these
- * together with the matching text boxes, and for x and y also with Results. Each size change
+ * together with the matching text boxes, and for x and y also with Class1. Each size change
  * switches off the list, save, chart, Word and print controls. Context-menu copy and paste are
  * sent as keystrokes, so for dataGridView1 they reach its KeyDown handler.
  */
@@ -286,7 +286,7 @@ namespace topsis3
                             dataGridView1.Columns.RemoveAt(dataGridView1.CurrentCell.ColumnIndex);
                             tb_meyar.Text = (int.Parse(tb_meyar.Text) - 1).ToString();
                             y--;
-                            Results.y = y;
+                            Class1.y = y;
                             // Columns from index 1 onward are renumbered from 1; for example, with
                             // four columns left they read 1, 2, 3, and column 0 keeps its header.
                             for (int i = 2; i <= dataGridView1.ColumnCount; i++)
@@ -328,7 +328,7 @@ namespace topsis3
                             // same value.
                             tb_goz.Text = (x - 1).ToString();
                             x--;
-                            Results.x = x;
+                            Class1.x = x;
                             // Rows[i - 1] gets the header i - 3; for example, i = 4 gives row
                             // index 3 the header 1, matching the numbering in the prompt.
                             for (int i = 4; i <= dataGridView1.RowCount; i++)

@@ -3,9 +3,17 @@ using System.Windows.Forms;
 
 namespace topsis3
 {
+static class Program
+  {
+       [STAThread]
+       static void Main()
+        {
+            Application.EnableVisualStyles();
+            Application.Run(new Form1());
+        }
+  }
 public partial class Form1 : System.Windows.Forms.Form
   {
-	   private System.Windows.Forms.ListBox listBox1;
        private void btn_open_excel_Click(object sender, EventArgs e)
         {
             new_open_excel();

@@ -25,12 +25,12 @@ namespace topsis3.Properties {
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("1")]
-        public string FirstText {
+        public string tb {
             get {
-                return ((string)(this["FirstText"]));
+                return ((string)(this["tb"]));
             }
             set {
-                this["FirstText"] = value;
+                this["tb"] = value;
             }
         }
         
@@ -49,12 +49,12 @@ namespace topsis3.Properties {
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("dgbiwbgqipwnegqwionegbioenb")]
-        public string SecondText {
+        public string tb2 {
             get {
-                return ((string)(this["SecondText"]));
+                return ((string)(this["tb2"]));
             }
             set {
-                this["SecondText"] = value;
+                this["tb2"] = value;
             }
         }
         
@@ -73,12 +73,12 @@ namespace topsis3.Properties {
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("siaugoqwiubegfpqiuowbgeqwuie")]
-        public string ThirdText {
+        public string tb3 {
             get {
-                return ((string)(this["ThirdText"]));
+                return ((string)(this["tb3"]));
             }
             set {
-                this["ThirdText"] = value;
+                this["tb3"] = value;
             }
         }
         
