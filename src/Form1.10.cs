@@ -15,7 +15,7 @@ namespace topsis3
 				ts_dd_list.Text = "...در حال اجرا...";
 				if(number == 0 || number == 1|| number == 2)
 				{
-					Microsoft.Office.Interop.Excel.Application application_object_pr = (Microsoft.Office.Interop.Excel.Application)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("00024500-0000-0000-C000-000000000046")));
+					Microsoft.Office.Interop.Excel.Application application_object_pr = new Microsoft.Office.Interop.Excel.Application();
 					Microsoft.Office.Interop.Excel.Workbook workbook_object_pr = application_object_pr.Workbooks.Add((Microsoft.Office.Interop.Excel.XlSheetType)Microsoft.Office.Interop.Excel.XlSheetType.xlWorksheet);
 					Microsoft.Office.Interop.Excel.Worksheet workbook_object_worksheet = (Microsoft.Office.Interop.Excel.Worksheet)application_object_pr.ActiveSheet;
 					application_object_pr.Visible = true;
@@ -47,7 +47,7 @@ namespace topsis3
 				}
 				else if(number == 3)
 				{
-					Microsoft.Office.Interop.Excel.Application application_object_pr = (Microsoft.Office.Interop.Excel.Application)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("00024500-0000-0000-C000-000000000046")));
+					Microsoft.Office.Interop.Excel.Application application_object_pr = new Microsoft.Office.Interop.Excel.Application();
 					Microsoft.Office.Interop.Excel.Workbook workbook_object_pr = application_object_pr.Workbooks.Add((Microsoft.Office.Interop.Excel.XlSheetType)Microsoft.Office.Interop.Excel.XlSheetType.xlWorksheet);
 					Microsoft.Office.Interop.Excel.Worksheet workbook_object_worksheet = (Microsoft.Office.Interop.Excel.Worksheet)application_object_pr.ActiveSheet;
 					application_object_pr.Visible = true;
@@ -67,7 +67,7 @@ namespace topsis3
 				}
 				else if(number==4)
 				{
-					Microsoft.Office.Interop.Excel.Application application_object_pr = (Microsoft.Office.Interop.Excel.Application)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("00024500-0000-0000-C000-000000000046")));
+					Microsoft.Office.Interop.Excel.Application application_object_pr = new Microsoft.Office.Interop.Excel.Application();
 					Microsoft.Office.Interop.Excel.Workbook workbook_object_pr = application_object_pr.Workbooks.Add((Microsoft.Office.Interop.Excel.XlSheetType)Microsoft.Office.Interop.Excel.XlSheetType.xlWorksheet);
 					Microsoft.Office.Interop.Excel.Worksheet workbook_object_worksheet = (Microsoft.Office.Interop.Excel.Worksheet)application_object_pr.ActiveSheet;
 					application_object_pr.Visible = true;

@@ -229,12 +229,12 @@ namespace topsis3
 
         private void toolStripButton7_Click(object sender, EventArgs e)
         {
-            SendKeys.Send(("^{c}"));
+            SendKeys.Send(("^c"));
         }
 
         private void toolStripButton6_Click(object sender, EventArgs e)
         {
-            SendKeys.Send(("^{v}"));
+            SendKeys.Send(("^v"));
         }
 
         private void dataGridView1_UserDeletingRow(object sender, DataGridViewRowCancelEventArgs e)

@@ -57,7 +57,7 @@ namespace topsis3
                 }
 
                 DirectoryInfo dir = new DirectoryInfo(dirName);
-                FileInfo[] info = dir.GetFiles("*.xls");
+                FileInfo[] info = dir.GetFiles("*.xls*");
                 foreach (FileInfo f in info)
                 {
                     if (!f.Name.Contains("~"))

@@ -152,7 +152,7 @@ namespace topsis3
 
                             if (!exists)
                                 System.IO.Directory.CreateDirectory(subPath);
-                            workbook.SaveAs(subPath + "\\" + name, excel.XlFileFormat.xlOpenXMLWorkbook, Type.Missing, Type.Missing,
+                            workbook.SaveAs(Path.Combine(subPath, name), excel.XlFileFormat.xlOpenXMLWorkbook, Type.Missing, Type.Missing,
                           false, false, excel.XlSaveAsAccessMode.xlNoChange, Type.Missing, Type.Missing, Type.Missing,
                            Type.Missing, Type.Missing);
                             listBox1.Items.Clear();

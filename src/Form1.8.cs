@@ -39,7 +39,7 @@ namespace topsis3
                 Excel.Range range;
 
                 xlApp = new Excel.Application();
-                xlWorkBook = xlApp.Workbooks.Open(@"c:\vikorexcelfile\" + namefile, Missing.Value,
+                xlWorkBook = xlApp.Workbooks.Open(System.IO.Path.Combine(@"c:\vikorexcelfile", namefile), Missing.Value,
                                          Missing.Value, Missing.Value, Missing.Value, Missing.Value,
                                          Missing.Value, Missing.Value, Missing.Value, Missing.Value,
                                          Missing.Value, Missing.Value, Missing.Value, Missing.Value,

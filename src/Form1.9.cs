@@ -39,12 +39,12 @@ namespace topsis3
 
                         // The .xlsx file is tried first; the .xls file of the same name is deleted
                         // only when no .xlsx exists, so at most one file goes per click.
-                        if (File.Exists("c:\\vikorexcelfile\\" + listBox1.SelectedItem.ToString() + ".xlsx"))
-                            File.Delete("c:\\vikorexcelfile\\" + listBox1.SelectedItem.ToString() + ".xlsx");
+                        if (File.Exists(Path.Combine("c:\\vikorexcelfile", listBox1.SelectedItem.ToString() + ".xlsx")))
+                            File.Delete(Path.Combine("c:\\vikorexcelfile", listBox1.SelectedItem.ToString() + ".xlsx"));
                         else
                         {
-                            if (File.Exists("c:\\vikorexcelfile\\" + listBox1.SelectedItem.ToString() + ".xls"))
-                                File.Delete("c:\\vikorexcelfile\\" + listBox1.SelectedItem.ToString() + ".xls");
+                            if (File.Exists(Path.Combine("c:\\vikorexcelfile", listBox1.SelectedItem.ToString() + ".xls")))
+                                File.Delete(Path.Combine("c:\\vikorexcelfile", listBox1.SelectedItem.ToString() + ".xls"));
                         }
                         // The list is emptied before listbox_view runs, so the refill starts from
                         // an empty list.
@@ -348,11 +348,11 @@ namespace topsis3
         {
             // SendKeys sends Ctrl+C to the focused control; for dataGridView1 this runs the
             // KeyDown handler above, so the RTL rewrite and the paste conversion both apply.
-            SendKeys.Send("^{c}");
+            SendKeys.Send("^c");
         }
         private void setpaste(Object sender, System.EventArgs e)
         {
-            SendKeys.Send("^{v}");
+            SendKeys.Send("^v");
         }
         private void dataGridView2_MouseClick(object sender, MouseEventArgs e)
         {

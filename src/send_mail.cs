@@ -48,7 +48,7 @@ namespace topsis3
                     // the button again.
                     button1.Enabled = false;
                     MailMessage mail = new MailMessage();
-                    SmtpClient SmtpServer = new SmtpClient("smtp.gmail.com");
+                    SmtpClient SmtpServer = new SmtpClient(Properties.Settings.Default.smtp_host);
                     mail.From = new MailAddress("sender@mail.example");
                     mail.To.Add("feedback@mail.example");
                     // The From address is fixed, so the user's own address reaches the recipient

@@ -105,5 +105,17 @@ namespace topsis3.Properties {
                 this["FourthText"] = value;
             }
         }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("smtp.gmail.com")]
+        public string smtp_host {
+            get {
+                return ((string)(this["smtp_host"]));
+            }
+            set {
+                this["smtp_host"] = value;
+            }
+        }
     }
 }
