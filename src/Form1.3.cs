@@ -485,8 +485,9 @@ namespace topsis3
 
             
 
-            if (ts_shakhes_nozoli.Checked) dataGridView2.Sort(dataGridView2.Columns[1], ListSortDirection.Ascending);
-            else dataGridView2.Sort(dataGridView2.Columns[1], ListSortDirection.Descending);
+            // مرتب سازی با مقایسه عددی شاخص؛ Sort(ستون) در Mono اختلاف های کمتر از 1 را برابر می گیرد
+            int jahat = ts_shakhes_nozoli.Checked ? 1 : -1;
+            dataGridView2.Sort(System.Collections.Generic.Comparer<DataGridViewRow>.Create((a, b) => jahat * ((double)a.Cells[1].Value).CompareTo((double)b.Cells[1].Value)));
 
           
             for (int i = 0; i < x; i++)
