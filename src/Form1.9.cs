@@ -240,6 +240,22 @@ namespace topsis3
                     }
                     
                 }
+                else if (e.KeyCode == Keys.Delete && dataGridView1.SelectedRows.Count > 0)
+                {
+                    // Mono's grid removes the selected row on Delete without raising
+                    // UserDeletingRow and UserDeletedRow, so the key runs them here, as the grid
+                    // does on Windows; a refused row is unselected so that nothing removes it.
+                    DataGridViewRowCancelEventArgs deleting = new DataGridViewRowCancelEventArgs(dataGridView1.SelectedRows[0]);
+                    dataGridView1_UserDeletingRow(dataGridView1, deleting);
+                    if (deleting.Cancel)
+                        dataGridView1.ClearSelection();
+                    else
+                    {
+                        dataGridView1.Rows.Remove(deleting.Row);
+                        dataGridView1_UserDeletedRow(dataGridView1, new DataGridViewRowEventArgs(deleting.Row));
+                    }
+                    e.Handled = true;
+                }
             }
             catch (Exception ex)
             {

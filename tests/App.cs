@@ -39,6 +39,7 @@ namespace Jobs
         readonly Queue<Func<App, bool>> answers = new Queue<Func<App, bool>>();
         readonly HashSet<Form> met = new HashSet<Form>();
         Exception failure;
+        bool busy;
 
         static App()
         {
@@ -91,7 +92,8 @@ namespace Jobs
 
         void AnswerNext()
         {
-            Form top = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible && !f.IsDisposed);
+            if (busy) return;
+            Form top = Dialog();
             if (top != null && met.Add(top))
             {
                 FieldInfo text = top.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
@@ -101,9 +103,8 @@ namespace Jobs
             {
                 if (answers.Peek()(this)) answers.Dequeue();
             }
-            else if (top != null && top.Tag == null)
+            else if (top != null)
             {
-                top.Tag = "unexpected";
                 failure = failure ?? new XunitException("unexpected dialog: " + Seen.Last());
                 Later(top.Close);
             }
@@ -115,16 +116,21 @@ namespace Jobs
             foreach (Func<App, bool> answer in next) answers.Enqueue(answer);
         }
 
-        /// <summary>The open modal form that no answer has handled yet.</summary>
+        /// <summary>The open modal form on top.</summary>
         Form Dialog()
         {
-            return Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible && !f.IsDisposed && f.Tag == null);
+            return Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible && !f.IsDisposed);
         }
 
         /// <summary>Acts after the timer's tick, so that a dialog that the act opens is answered too.</summary>
         void Later(Action act)
         {
-            Form.BeginInvoke(act);
+            busy = true;
+            Form.BeginInvoke(new Action(() =>
+            {
+                busy = false;
+                act();
+            }));
         }
 
         static IEnumerable<Control> All(Control parent)
@@ -140,7 +146,6 @@ namespace Jobs
                 Form dialog = app.Dialog();
                 Button found = dialog == null ? null : All(dialog).OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == button);
                 if (found == null) return false;
-                dialog.Tag = "answered";
                 if (before != null) before(dialog);
                 app.Later(found.PerformClick);
                 return true;
