@@ -213,6 +213,16 @@ namespace Jobs
             Application.DoEvents();
         }
 
+        /// <summary>
+        /// A shortcut key as the form receives it from the keyboard (Mono's SendKeys does not go
+        /// through ProcessCmdKey).
+        /// </summary>
+        public void Shortcut(Keys keys)
+        {
+            Message key = Message.Create(Form.Handle, 0x100, (IntPtr)keys, IntPtr.Zero);
+            typeof(Form1).GetMethod("ProcessCmdKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Form, new object[] { key, keys });
+        }
+
         /// <summary>Waits, while the program goes on, until the condition holds.</summary>
         public void WaitFor(Func<bool> condition, string what)
         {
