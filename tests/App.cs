@@ -101,7 +101,15 @@ namespace Jobs
             }
             if (answers.Count > 0)
             {
-                if (answers.Peek()(this)) answers.Dequeue();
+                try
+                {
+                    if (answers.Peek()(this)) answers.Dequeue();
+                }
+                catch (Exception ex)
+                {
+                    failure = failure ?? ex;
+                    answers.Clear();
+                }
             }
             else if (top != null)
             {
@@ -148,6 +156,19 @@ namespace Jobs
                 if (found == null) return false;
                 if (before != null) before(dialog);
                 app.Later(found.PerformClick);
+                return true;
+            };
+        }
+
+        /// <summary>Closes the open dialog, after the check if one is given.</summary>
+        public static Func<App, bool> Close(Action<Form> check = null)
+        {
+            return app =>
+            {
+                Form dialog = app.Dialog();
+                if (dialog == null) return false;
+                if (check != null) check(dialog);
+                app.Later(dialog.Close);
                 return true;
             };
         }
