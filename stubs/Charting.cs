@@ -58,7 +58,8 @@ namespace System.Windows.Forms.DataVisualization.Charting
             Color[] colors = { Color.SteelBlue, Color.SeaGreen, Color.IndianRed, Color.Goldenrod };
             foreach (ChartArea area in ChartAreas)
             {
-                GraphPane pane = new GraphPane(new RectangleF(0, 0, Width, Height), area.Name, "", "");
+                GraphPane pane = new GraphPane(new RectangleF(0, 0, Width, Height), "", "", "");
+                pane.Title.IsVisible = false;
                 pane.XAxis.Type = AxisType.Text;
                 List<Series> own = Series.Where(s => s.ChartArea == area.Name || (s.ChartArea == null && area == ChartAreas[0])).ToList();
                 foreach (Series s in own)

@@ -15,6 +15,12 @@ namespace Jobs
             return Path.Combine(App.Folder, "c:\\vikorexcelfile", name);
         }
 
+        /// <summary>The first four cells of a sheet's row, as Excel shows them.</summary>
+        static string Row(IXLWorksheet sheet, int row)
+        {
+            return string.Join(" ", Enumerable.Range(1, 4).Select(c => sheet.Cell(row, c).GetFormattedString()));
+        }
+
         [Fact]
         public void Job05_Save_to_Excel_writes_counts_names_results_weights_types_and_matrix_and_lists_it()
         {
@@ -29,7 +35,7 @@ namespace Jobs
                 using (XLWorkbook book = new XLWorkbook(path))
                 {
                     IXLWorksheet sheet = book.Worksheet(1);
-                    System.Func<int, string> row = r => string.Join(" ", Enumerable.Range(1, 4).Select(c => sheet.Cell(r, c).GetFormattedString()));
+                    System.Func<int, string> row = r => Row(sheet, r);
                     Assert.Equal("3 3 1 ", row(2));
                     Assert.Equal("نام گزینه3 گزینه2 گزینه1", row(4));
                     Assert.Equal("نتیجه 0.08 0.375 1", row(5));
@@ -57,7 +63,7 @@ namespace Jobs
                 using (XLWorkbook book = new XLWorkbook(path))
                 {
                     IXLWorksheet sheet = book.Worksheet(1);
-                    System.Func<int, string> row = r => string.Join(" ", Enumerable.Range(1, 4).Select(c => sheet.Cell(r, c).GetFormattedString()));
+                    System.Func<int, string> row = r => Row(sheet, r);
                     Assert.Equal("ماتریس میانگین معیار1 معیار2 معیار3", row(9));
                     Assert.Equal("گزینه1 7 9 9", row(10));
                     // normal: f / sqrt(sum of f^2), column 1: 7 / sqrt(194) = .503; weighted: normal * w
