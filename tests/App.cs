@@ -51,8 +51,34 @@ namespace Jobs
 
         public static void Run(Action<App> steps)
         {
+            Run(steps, app => Application.Run(app.Form = new Form1()));
+        }
+
+        /// <summary>
+        /// Runs the steps on the program as a user starts it: Program.Main of the topsis3.exe in this
+        /// folder, in a new domain whose entry it is, so that it reads the topsis3.exe.config beside
+        /// it. The steps must capture nothing, as they are handed to that domain.
+        /// </summary>
+        public static void RunProgram(string folder, Action<App> steps)
+        {
+            AppDomain domain = AppDomain.CreateDomain("topsis3", null, new AppDomainSetup { ApplicationBase = folder });
+            domain.SetData("steps", steps);
+            domain.DoCallBack(RunMain);
+            Directory.SetCurrentDirectory(Folder);
+            if (domain.GetData("failure") != null) throw new XunitException((string)domain.GetData("failure"));
+        }
+
+        static void RunMain()
+        {
+            AppDomain domain = AppDomain.CurrentDomain;
+            try { Run((Action<App>)domain.GetData("steps"), app => domain.ExecuteAssembly(Path.Combine(domain.BaseDirectory, "topsis3.exe"))); }
+            catch (Exception ex) { domain.SetData("failure", ex.ToString()); }
+        }
+
+        static void Run(Action<App> steps, Action<App> main)
+        {
             App app = new App();
-            Thread thread = new Thread(() => app.Start(steps));
+            Thread thread = new Thread(() => app.Start(steps, main));
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
             if (!thread.Join(TimeSpan.FromSeconds(120)))
@@ -61,17 +87,17 @@ namespace Jobs
                 ExceptionDispatchInfo.Capture(app.failure).Throw();
         }
 
-        void Start(Action<App> steps)
+        void Start(Action<App> steps, Action<App> main)
         {
             System.Windows.Forms.Timer answerer = new System.Windows.Forms.Timer { Interval = 50 };
             answerer.Tick += (s, e) => AnswerNext();
             answerer.Start();
             Answer(Press("ادامه"));
-            Form = new Form1();
             System.Windows.Forms.Timer starter = new System.Windows.Forms.Timer { Interval = 100 };
             starter.Tick += (s, e) =>
             {
-                if (!Form.Visible) return;
+                Form = Form ?? Application.OpenForms.OfType<Form1>().FirstOrDefault();
+                if (Form == null || !Form.Visible) return;
                 starter.Stop();
                 try { steps(this); }
                 catch (Exception ex) { failure = failure ?? ex; }
@@ -85,7 +111,7 @@ namespace Jobs
                 }
             };
             starter.Start();
-            try { Application.Run(Form); }
+            try { main(this); }
             catch (Exception ex) { failure = failure ?? ex; }
             answerer.Stop();
         }
@@ -134,7 +160,7 @@ namespace Jobs
         void Later(Action act)
         {
             busy = true;
-            Form.BeginInvoke(new Action(() =>
+            (Form ?? Dialog()).BeginInvoke(new Action(() =>
             {
                 busy = false;
                 act();

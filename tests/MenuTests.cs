@@ -17,7 +17,7 @@ namespace Jobs
         }
 
         [Fact]
-        public void Job15_Send_feedback_refuses_an_empty_field_then_sends_through_the_SMTP_host_setting()
+        public void Job15_Send_feedback_refuses_an_empty_field_then_sends_to_the_SMTP_host_set_in_the_config_file()
         {
             string mailbox = Path.Combine(App.Folder, "mailbox");
             using (Process server = Process.Start(new ProcessStartInfo(Stub("smtp-server"), mailbox) { UseShellExecute = false, RedirectStandardOutput = true }))
@@ -25,8 +25,13 @@ namespace Jobs
                 try
                 {
                     server.StandardOutput.ReadLine();
-                    App.SetSetting("smtp_host", "localhost");
-                    App.Run(app =>
+                    string program = Path.Combine(App.Folder, "program");
+                    Directory.CreateDirectory(program);
+                    foreach (string file in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory))
+                        File.Copy(file, Path.Combine(program, Path.GetFileName(file)));
+                    string config = Path.Combine(program, "topsis3.exe.config");
+                    File.WriteAllText(config, File.ReadAllText(config).Replace("<value>smtp.gmail.com</value>", "<value>localhost</value>"));
+                    App.RunProgram(program, app =>
                     {
                         Action<Form, string> write = (form, text) =>
                         {

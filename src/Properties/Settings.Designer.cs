@@ -106,15 +106,12 @@ namespace topsis3.Properties {
             }
         }
         
-        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("smtp.gmail.com")]
         public string smtp_host {
             get {
                 return ((string)(this["smtp_host"]));
-            }
-            set {
-                this["smtp_host"] = value;
             }
         }
     }
