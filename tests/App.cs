@@ -65,7 +65,8 @@ namespace Jobs
             domain.SetData("steps", steps);
             domain.DoCallBack(RunMain);
             Directory.SetCurrentDirectory(Folder);
-            if (domain.GetData("failure") != null) throw new XunitException((string)domain.GetData("failure"));
+            string failure = (string)domain.GetData("failure");
+            if (failure != null) throw new XunitException(failure);
         }
 
         static void RunMain()
