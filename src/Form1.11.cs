@@ -253,7 +253,7 @@ namespace topsis3
                 return;
             }
 
-            if (!(dataGridView1.CurrentCell.RowIndex != 0 && dataGridView1.CurrentCell.RowIndex != 1) || dataGridView1.CurrentCell.RowIndex == 2)
+            if (!(e.Row.Index != 0 && e.Row.Index != 1) || e.Row.Index == 2)
             {
                 MessageBox.Show("سطر انتخابی حذف نمی شود");
                 e.Cancel = true;

@@ -31,7 +31,7 @@ namespace topsis3
         {
             try
             {
-                if (listBox1.Items.Count != 0)
+                if (listBox1.SelectedItem != null)
                 {
                     DialogResult dr = MessageBox.Show(listBox1.SelectedItem.ToString() + " از لیست حذف شود", "هشدار", MessageBoxButtons.YesNo);
                     if (dr == DialogResult.Yes)
@@ -242,17 +242,23 @@ namespace topsis3
                 }
                 else if (e.KeyCode == Keys.Delete && dataGridView1.SelectedRows.Count > 0)
                 {
-                    // Mono's grid removes the selected row on Delete without raising
-                    // UserDeletingRow and UserDeletedRow, so the key runs them here, as the grid
-                    // does on Windows; a refused row is unselected so that nothing removes it.
-                    DataGridViewRowCancelEventArgs deleting = new DataGridViewRowCancelEventArgs(dataGridView1.SelectedRows[0]);
-                    dataGridView1_UserDeletingRow(dataGridView1, deleting);
-                    if (deleting.Cancel)
-                        dataGridView1.ClearSelection();
-                    else
+                    // Mono's grid removes the selected rows on Delete without raising
+                    // UserDeletingRow and UserDeletedRow, so the key runs them here for each
+                    // selected row, as the grid does on Windows; a refused row is unselected so
+                    // that nothing removes it.
+                    DataGridViewRow[] selected = new DataGridViewRow[dataGridView1.SelectedRows.Count];
+                    dataGridView1.SelectedRows.CopyTo(selected, 0);
+                    foreach (DataGridViewRow row in selected)
                     {
-                        dataGridView1.Rows.Remove(deleting.Row);
-                        dataGridView1_UserDeletedRow(dataGridView1, new DataGridViewRowEventArgs(deleting.Row));
+                        DataGridViewRowCancelEventArgs deleting = new DataGridViewRowCancelEventArgs(row);
+                        dataGridView1_UserDeletingRow(dataGridView1, deleting);
+                        if (deleting.Cancel)
+                            row.Selected = false;
+                        else
+                        {
+                            dataGridView1.Rows.Remove(deleting.Row);
+                            dataGridView1_UserDeletedRow(dataGridView1, new DataGridViewRowEventArgs(deleting.Row));
+                        }
                     }
                     e.Handled = true;
                 }

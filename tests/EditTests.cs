@@ -60,12 +60,13 @@ namespace Jobs
             });
         }
 
-        /// <summary>Selects the row and presses Delete, as the grid receives the key (Mono's SendKeys
-        /// turns {DEL} into a full stop).</summary>
-        static void Delete(App app, int row)
+        /// <summary>Focuses a cell of the current row, selects the rows (that row if none is given) and
+        /// presses Delete, as the grid receives the key (Mono's SendKeys turns {DEL} into a full stop).</summary>
+        static void Delete(App app, int current, params int[] rows)
         {
-            app.Grid.CurrentCell = app.Grid[0, row];
-            app.Grid.Rows[row].Selected = true;
+            app.Grid.CurrentCell = app.Grid[0, current];
+            foreach (int row in rows.DefaultIfEmpty(current))
+                app.Grid.Rows[row].Selected = true;
             typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(app.Grid, new object[] { new KeyEventArgs(Keys.Delete) });
         }
@@ -82,12 +83,13 @@ namespace Jobs
                     .Invoke(app.Grid, new object[] { new MouseEventArgs(MouseButtons.Right, 1, 20, 20, 0) });
                 app.WaitFor(() => app.Grid.RowCount == 6, "the row to go");
                 Assert.Equal(new object[] { "گزینه1", "گزینه3", "گزینه4" }, new[] { 3, 4, 5 }.Select(i => app.Grid[0, i].Value));
-                app.Answer(App.Press("OK"), App.Press("OK"));
+                app.Answer(App.Press("OK"), App.Press("OK"), App.Press("OK"));
                 Delete(app, 1);
                 Assert.Equal(6, app.Grid.RowCount);
-                Delete(app, 5);
+                Delete(app, 4, 5, 0);
+                Assert.Equal("وزن ها", app.Grid[0, 0].Value);
                 Delete(app, 3);
-                Assert.Equal(new[] { "سطر انتخابی حذف نمی شود", "!تعداد گزینه کمتر از 2 نمی شود! " }, app.Seen.Skip(2));
+                Assert.Equal(new[] { "سطر انتخابی حذف نمی شود", "سطر انتخابی حذف نمی شود", "!تعداد گزینه کمتر از 2 نمی شود! " }, app.Seen.Skip(2));
                 Assert.Equal(5, app.Grid.RowCount);
                 Assert.Equal("2", app.Get<TextBox>("tb_goz").Text);
                 Assert.Equal("2", app.Grid.Rows[4].HeaderCell.Value);
