@@ -66,7 +66,11 @@ namespace topsis3
                     DialogResult re = MessageBox.Show("داده های ماتریس قبلی از بین خواهد رفت، آیا مطمئن هستید؟", "هشدار", MessageBoxButtons.YesNo);
                     if (re == System.Windows.Forms.DialogResult.Yes)
                     {
+                        string goz = tb_goz.Text, meyar = tb_meyar.Text, khebreh = tb_khebreh.Text;
+                        int noe_masale = cb_Noe_Masale.SelectedIndex;
                         reset_matris();
+                        tb_goz.Text = goz; tb_meyar.Text = meyar; tb_khebreh.Text = khebreh;
+                        cb_Noe_Masale.SelectedIndex = noe_masale;
                     }
                     if (re == System.Windows.Forms.DialogResult.No)
                     {

@@ -38,5 +38,26 @@ namespace Jobs
                 Assert.Equal(0, app.Grid.ColumnCount);
             });
         }
+
+        [Fact]
+        public void Job02_New_matrix_over_an_old_one_keeps_the_typed_counts_and_problem_type_and_the_trial_limit()
+        {
+            App.Run(app =>
+            {
+                app.NewMatrix(3, 3);
+                app.Answer(App.Press("Yes"), App.Press("OK"));
+                app.NewMatrix(5, 3);
+                Assert.Equal(0, app.Grid.ColumnCount);
+                app.Get<ComboBox>("cb_Noe_Masale").SelectedIndex = 1;
+                app.NewMatrix(3, 3);
+                app.Answer(App.Press("Yes"));
+                app.NewMatrix(4, 2);
+                Assert.Equal(7, app.Grid.RowCount);
+                Assert.Equal(3, app.Grid.ColumnCount);
+                Assert.Equal("خبره2", app.Grid[2, 2].Value);
+                Assert.Equal("4", app.Get<TextBox>("tb_goz").Text);
+                Assert.Equal("2", app.Get<TextBox>("tb_meyar").Text);
+            });
+        }
     }
 }
