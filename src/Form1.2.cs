@@ -18,6 +18,8 @@ namespace topsis3
             }
             else
             {
+                Microsoft.Office.Interop.Excel.Application xcelApp = null;
+                Microsoft.Office.Interop.Excel._Workbook xlWorkbook = null;
                 try
                 {
                     progressBar1.Value = 50;
@@ -25,8 +27,8 @@ namespace topsis3
                     btn_save_excel_complite.Enabled = false;//غیر فعال کردن کلید ذخیره کامل اکسل
                     btn_save_excel_complite.Text = "...در حال اجرا...";//تغییر متن کلید ذخیره کامل اکسل
 
-                    Microsoft.Office.Interop.Excel.Application xcelApp = new Microsoft.Office.Interop.Excel.Application();//تعریف محیط اکسل 
-                    Microsoft.Office.Interop.Excel._Workbook xlWorkbook = xcelApp.Workbooks.Add(Microsoft.Office.Interop.Excel.XlSheetType.xlWorksheet);//اضافه کردن دفتر اکسل
+                    xcelApp = new Microsoft.Office.Interop.Excel.Application();//تعریف محیط اکسل 
+                    xlWorkbook = xcelApp.Workbooks.Add(Microsoft.Office.Interop.Excel.XlSheetType.xlWorksheet);//اضافه کردن دفتر اکسل
                     Microsoft.Office.Interop.Excel._Worksheet MySheet = (Microsoft.Office.Interop.Excel._Worksheet)xcelApp.ActiveSheet;//تعریف شیت اکسل
                     xcelApp.DisplayAlerts = false;//پنهان سازی تغییرات اکسل
                     xcelApp.Visible = false;//عدم نمایش اکسل
@@ -187,8 +189,8 @@ namespace topsis3
 
                     #region "ذخیره دیالوگ اکسل"
                     SaveFileDialog saveFileDialog1 = new SaveFileDialog();
-                    saveFileDialog1.InitialDirectory = Convert.ToString(Environment.SpecialFolder.Personal);
-                    saveFileDialog1.Filter = "Excel Files|*.xlsx;*.xls;*.xlsm |All files (*.*) | *.*";
+                    saveFileDialog1.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
+                    saveFileDialog1.Filter = "Excel Files|*.xlsx|All files (*.*) | *.*";
                     saveFileDialog1.FileName = tb_onvan_masale.Text + " مراحل ";
                     saveFileDialog1.FilterIndex = 1;
 
@@ -221,6 +223,8 @@ namespace topsis3
                     btn_save_excel_complite.Enabled = true;
                     btn_save_excel_complite.Text = "ذخیره تمام مراحل";
                     progressBar1.Visible = false;
+                    if (xlWorkbook != null) xlWorkbook.Close(0, Type.Missing, Type.Missing);
+                    if (xcelApp != null) xcelApp.Quit();
                 }
                 #endregion
             }

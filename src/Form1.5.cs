@@ -19,6 +19,8 @@ namespace topsis3
             }
             else if (Properties.Settings.Default.tb == "vi110" || Properties.Settings.Default.t_int_save < 5)
             {
+                excel._Application app = null;
+                excel._Workbook workbook = null;
                 try
                 {
                     progressBar1.Visible = true;
@@ -30,8 +32,8 @@ namespace topsis3
                     //نحوه ذخیره تنظیمات برنامه بعد از بستن برنامه
                     Properties.Settings.Default.Save();
                     // و فعال سازی همزمان مستندات جدید excel برنامه
-                    excel._Application app = new excel.Application();
-                    excel._Workbook workbook = app.Workbooks.Add(excel.XlSheetType.xlWorksheet);
+                    app = new excel.Application();
+                    workbook = app.Workbooks.Add(excel.XlSheetType.xlWorksheet);
                     excel._Worksheet worksheet = app.ActiveSheet;
                     app.DisplayAlerts = false;
                     app.Visible = false;
@@ -126,8 +128,8 @@ namespace topsis3
                     // قراردادن اسم فای به اسم پروژه (اسم پروژه همان عنوان مسئله می باشد)
                     // پیدا کردن مسیر ذخیره سازی برنامه
                     SaveFileDialog oFile = new SaveFileDialog();
-                    oFile.InitialDirectory = Convert.ToString(Environment.SpecialFolder.Personal);
-                    oFile.Filter = "Excel Files|*.xlsx;*.xls;*.xlsm |All files (*.*) | *.*";
+                    oFile.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
+                    oFile.Filter = "Excel Files|*.xlsx|All files (*.*) | *.*";
                     oFile.FileName = tb_onvan_masale.Text;
                     oFile.FilterIndex = 1;
                     // پیغام ذخیره شدن فایل در مسیر مورد نظر
@@ -174,6 +176,8 @@ namespace topsis3
                     MessageBox.Show("پیغام خطا: " + ex.Message);
                     MessageBox.Show("نرم افزار آفیس برای اجرای درست حتما باید به صورت کامل فعال باشد و خطای سریال یا اتمام مدت استفاده ندهد");
                     progressBar1.Visible = false;
+                    if (workbook != null) workbook.Close(0, Type.Missing, Type.Missing);
+                    if (app != null) app.Quit();
                 }
             }
         }

@@ -17,6 +17,8 @@ public partial class Form1:Form
 		openFileDialog.RestoreDirectory = true;
 		if (openFileDialog.ShowDialog() == DialogResult.OK)
 		{
+			Microsoft.Office.Interop.Excel.Application application = null;
+			Microsoft.Office.Interop.Excel.Workbook workbook = null;
 			try
 			{
 				reset_matris();
@@ -24,11 +26,13 @@ public partial class Form1:Form
 				text = text.Replace(".xlsx", "");
 				text = text.Replace(".xls", "");
 				tb_onvan_masale.Text = text;
-				if (openFileDialog.OpenFile() != null)
+				System.IO.Stream stream = openFileDialog.OpenFile();
+				if (stream != null)
 				{
+					stream.Close();
 					progressBar1.Visible = true;
-					Microsoft.Office.Interop.Excel.Application application = new Microsoft.Office.Interop.Excel.Application();
-					Microsoft.Office.Interop.Excel.Workbook workbook = application.Workbooks.Open(openFileDialog.FileName, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
+					application = new Microsoft.Office.Interop.Excel.Application();
+					workbook = application.Workbooks.Open(openFileDialog.FileName, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
 					Microsoft.Office.Interop.Excel.Worksheet worksheet = (Microsoft.Office.Interop.Excel.Worksheet)application.ActiveSheet;
 					Microsoft.Office.Interop.Excel.Range range = worksheet.Cells[1, 1] as Microsoft.Office.Interop.Excel.Range;
 					if ((range.Cells[2, 1] as Microsoft.Office.Interop.Excel.Range).Value2 == null)
@@ -111,7 +115,9 @@ public partial class Form1:Form
 						num = num + x + 2;
 					}
 					workbook.Close(0);
+					workbook = null;
 					application.Quit();
+					application = null;
 				}
 				for (int n = 1; n <= y; n++)
 				{
@@ -131,6 +137,8 @@ public partial class Form1:Form
 				MessageBox.Show("بررسی نمایید: فایل اکسل انتخابی باید بسته باشد");
 				MessageBox.Show("بررسی نمایید: قالب یا چینش اکسل باید رعایت شود. می توانید با ذخیره در اکسل از داخل نرم افزار قالب را مشاهده کنید");
 				progressBar1.Visible = false;
+				if (workbook != null) workbook.Close(0);
+				if (application != null) application.Quit();
 			}
 		}
 	}

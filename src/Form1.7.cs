@@ -98,16 +98,18 @@ namespace topsis3
             {
                 Properties.Settings.Default.t_int_save += 1;
                 Properties.Settings.Default.Save();
+                Microsoft.Office.Interop.Word.Application WordApp = null;
+                Microsoft.Office.Interop.Word.Document doc = null;
+                object missing = System.Reflection.Missing.Value;
                 try
                 {
-                    Microsoft.Office.Interop.Word.Application WordApp = new Microsoft.Office.Interop.Word.Application();
+                    WordApp = new Microsoft.Office.Interop.Word.Application();
                     WordApp.Visible = false;
                     progressBar1.Visible = true;
                     btn_word.Enabled = false;
                     btn_word.Text = "...در حال اجرا...";
-                    object missing = System.Reflection.Missing.Value;
                     // ایجاد سند جدید
-                    Microsoft.Office.Interop.Word.Document doc = WordApp.Documents.Add(ref missing, ref missing, ref missing, ref missing);
+                    doc = WordApp.Documents.Add(ref missing, ref missing, ref missing, ref missing);
                     ////ایجاد پاراگراف سند 
                     Microsoft.Office.Interop.Word.Paragraph Par = doc.Content.Paragraphs.Add(ref missing);
                     Microsoft.Office.Interop.Word.Paragraph Par1;
@@ -421,8 +423,8 @@ namespace topsis3
                         cell.Range.Text = dataGridView2[1, i].Value.ToString();
                     }
                     SaveFileDialog dlg = new SaveFileDialog();
-                    dlg.InitialDirectory = Convert.ToString(Environment.SpecialFolder.Personal);
-                    dlg.Filter = "Your extension here (*.DOCX)|*.docx| *.DOC)|*.doc |All Files (*.*)|*.*";
+                    dlg.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
+                    dlg.Filter = "Your extension here (*.DOCX)|*.docx|All Files (*.*)|*.*";
                     dlg.FileName = tb_onvan_masale.Text;
                     dlg.FilterIndex = 1;
                     if (dlg.ShowDialog() == DialogResult.OK)
@@ -447,6 +449,12 @@ namespace topsis3
                     btn_word.Text = "ذخیره در ورد";
                     progressBar1.Visible = false;
                     MessageBox.Show("نرم افزار آفیس برای اجرای درست حتما باید به صورت کامل فعال باشد و خطای سریال یا اتمام مدت استفاده ندهد");
+                }
+                finally
+                {
+                    object dont_save = false;
+                    if (doc != null) doc.Close(ref dont_save, ref missing, ref missing);
+                    if (WordApp != null) WordApp.Quit(ref dont_save, ref missing, ref missing);
                 }
             }
         }

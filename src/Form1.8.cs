@@ -19,6 +19,8 @@ namespace topsis3
             }
             else
             {
+            Excel.Application xlApp = null;
+            Excel.Workbook xlWorkBook = null;
             try
             {
                 if (dataGridView1.RowCount > 0)
@@ -33,8 +35,6 @@ namespace topsis3
 
                 reset_matris();
                 tb_onvan_masale.Text = namefile;
-                Excel.Application xlApp;
-                Excel.Workbook xlWorkBook;
                 Excel.Worksheet xlWorkSheet;
                 Excel.Range range;
 
@@ -139,7 +139,9 @@ namespace topsis3
                     q = q + x + 2;
                 }
                 xlWorkBook.Close(0, Missing.Value, Missing.Value);
+                xlWorkBook = null;
                 xlApp.Quit();
+                xlApp = null;
 
                 for (int i = 1; i <= y; i++)
                 {
@@ -159,6 +161,8 @@ namespace topsis3
                 MessageBox.Show("بررسی نمایید: فایل اکسل انتخابی باید بسته باشد");
                 MessageBox.Show("بررسی نمایید: قالب یا چینش اکسل باید رعایت شود. می توانید با ذخیره در اکسل از داخل نرم افزار قالب را مشاهده کنید");
                 progressBar1.Visible = false;
+                if (xlWorkBook != null) xlWorkBook.Close(0, Missing.Value, Missing.Value);
+                if (xlApp != null) xlApp.Quit();
             }
             }
         }
