@@ -81,6 +81,11 @@ namespace topsis3
                             // clicked.
                             MessageBox.Show(p.ToString());
                         }
+                        finally
+                        {
+                            mail.Dispose();
+                            SmtpServer.Dispose();
+                        }
                     });
                     thread.Start();
                 }
@@ -91,7 +96,7 @@ namespace topsis3
                 // are handled on the worker thread.
                 MessageBox.Show(b.ToString());
                 MessageBox.Show("خطا.اتصال اینترنت خود را بررسی نمایید و توجه کنید فایروال ویندوز اجازه دسترسی داشته باشد");
-                button1.Text = "پیام ارسال شد";
+                button1.Text = "ارسال پیام";
                 button1.Enabled = true;
             }
         }
