@@ -1,6 +1,6 @@
 /*
  * Stand-in for Visual Basic Power Packs, which is not on this machine: the one type that a field
- * of Form1 names, and the namespace that Form1.3.cs imports.
+ * of Form1 names, and the namespace that Form1.Matrix.cs imports.
  */
 namespace Microsoft.VisualBasic.PowerPacks
 {
