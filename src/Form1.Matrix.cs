@@ -8,7 +8,6 @@ using System.Management;
 using Microsoft.Office.Interop.Excel;
 using System.Linq;
 using Excel = Microsoft.Office.Interop.Excel;
-using Microsoft.VisualBasic.PowerPacks.Printing.Compatibility.VB6;
 
 
 namespace topsis3

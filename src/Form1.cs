@@ -13,8 +13,6 @@ using System.Windows.Forms;
 using System.Management;
 using Microsoft.Office.Interop.Excel;
 using Microsoft.Office.Interop.Word;
-using XlParameterDataType = Microsoft.Office.Interop.Excel.XlParameterDataType;
-using XlListDataType = Microsoft.Office.Interop.Excel.XlListDataType;
 using System.Windows.Forms.DataVisualization.Charting;
 using Excel = Microsoft.Office.Interop.Excel;
 

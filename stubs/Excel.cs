@@ -15,8 +15,6 @@ namespace Microsoft.Office.Interop.Excel
     public enum XlSheetType { xlWorksheet = -4167 }
     public enum XlFileFormat { xlOpenXMLWorkbook = 51 }
     public enum XlSaveAsAccessMode { xlNoChange = 1 }
-    public enum XlParameterDataType { xlParamTypeUnknown = 0 }
-    public enum XlListDataType { xlListDataTypeNone = 0 }
 
     public interface _Application
     {
