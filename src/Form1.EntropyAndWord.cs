@@ -23,7 +23,7 @@ namespace topsis3
         {
 
         }
-        public void checkboxok()
+        public void vazndehi_antropy()
         {
             double[,] arr;
             arr = new double[x, y];
@@ -325,7 +325,7 @@ namespace topsis3
                     for (int f = 0; f < y; f++)
                     {
                         Microsoft.Office.Interop.Word.Cell cell = tbl.Cell(2, f + 2);
-                        cell.Range.Text = Math.Round(arr_behinhe_mosbat[f], ragham_ashar).ToString();
+                        cell.Range.Text = Math.Round(arr_behineh_mosbat[f], ragham_ashar).ToString();
                         cell.Range.ParagraphFormat.Alignment = Microsoft.Office.Interop.Word.WdParagraphAlignment.wdAlignParagraphCenter;
 
                         Microsoft.Office.Interop.Word.Cell cell1 = tbl.Cell(3, f + 2);

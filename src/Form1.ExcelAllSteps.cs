@@ -157,7 +157,7 @@ namespace topsis3
                         MySheet.Cells[u - 1, i + 2].Interior.Color = System.Drawing.ColorTranslator.ToOle(System.Drawing.Color.Aqua);
 
                         //ثبت گزینه     
-                        MySheet.Cells[u, i + 2] = Math.Round(arr_behinhe_mosbat[i], ragham_ashar).ToString();
+                        MySheet.Cells[u, i + 2] = Math.Round(arr_behineh_mosbat[i], ragham_ashar).ToString();
                         MySheet.Cells[u + 1, i + 2] = Math.Round(arr_behineh_manfi[i], ragham_ashar).ToString();
                     }
 

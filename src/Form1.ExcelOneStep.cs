@@ -61,7 +61,7 @@ namespace topsis3
 					{
 						workbook_object_worksheet.Cells[1, j-7] = dataGridView1[j-8, 2].Value.ToString();
 						workbook_object_worksheet.Cells[1, j-7].Interior.Color = System.Drawing.ColorTranslator.ToOle(System.Drawing.Color.Aqua);
-						workbook_object_worksheet.Cells[2, j-7] = Math.Round(arr_behinhe_mosbat[j-9],ragham_ashar).ToString();
+						workbook_object_worksheet.Cells[2, j-7] = Math.Round(arr_behineh_mosbat[j-9],ragham_ashar).ToString();
 						workbook_object_worksheet.Cells[3, j-7] = Math.Round(arr_behineh_manfi[j-9],ragham_ashar).ToString();
 					}
 				}

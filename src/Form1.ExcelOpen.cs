@@ -59,7 +59,7 @@ public partial class Form1:Form
 					{
 						tb_khebreh.Text = (string)(range.Cells[2, 3] as Microsoft.Office.Interop.Excel.Range).Value2.ToString();
 					}
-					c_m();
+					build_matris();
 					progressBar1.Visible = true;
 					for (int i = 1; i <= y; i++)
 					{

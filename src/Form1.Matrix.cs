@@ -38,7 +38,7 @@ namespace topsis3
             }
         }
         
-        public void c_m()
+        public void build_matris()
         {
          
 
@@ -312,9 +312,9 @@ namespace topsis3
             arr_fasele_mosbat = new double[x];
             arr_fasele_manfi = new double[x];
 
-            arr_behinhe_mosbat = new double[y];
+            arr_behineh_mosbat = new double[y];
             arr_behineh_manfi = new double[y];
-            array5 = new double[x];
+            array_shakhes_vikor = new double[x];
 
             for(int k = 0 ; k< z ; k ++)
             {
@@ -331,7 +331,7 @@ namespace topsis3
 
             if (ts_antropy.Checked)
             {
-                checkboxok();
+                vazndehi_antropy();
             }
 
             //مرحله 3 
@@ -395,7 +395,7 @@ namespace topsis3
                     }
                 }
 
-                arr_behinhe_mosbat[j] = temp;
+                arr_behineh_mosbat[j] = temp;
                 progressBar1.Value = ((j + 1) * 100) / y;
             }
 
@@ -438,8 +438,8 @@ namespace topsis3
                 temp2 = 0;
                 for (int i = 0; i < x; i++)
                 {
-                    if ((arr_behinhe_mosbat[j] - arr_behineh_manfi[j]) == 0) temp2 = 0; else
-                        temp2 = array_vazn[j] * (arr_behinhe_mosbat[j] - arr_zarb[i, j]) / (arr_behinhe_mosbat[j] - arr_behineh_manfi[j]);
+                    if ((arr_behineh_mosbat[j] - arr_behineh_manfi[j]) == 0) temp2 = 0; else
+                        temp2 = array_vazn[j] * (arr_behineh_mosbat[j] - arr_zarb[i, j]) / (arr_behineh_mosbat[j] - arr_behineh_manfi[j]);
                     arr_fasele_mosbat[i] = arr_fasele_mosbat[i] + temp2;
                     if (arr_fasele_manfi[i] < temp2)
                     {
@@ -462,8 +462,8 @@ namespace topsis3
                 if (arr_fasele_manfi.Max() - arr_fasele_manfi.Min() == 0) n = 0; else
                     n = (1 - v) * (arr_fasele_manfi[i] - arr_fasele_manfi.Min()) / (arr_fasele_manfi.Max() - arr_fasele_manfi.Min());
                 d[i] = p + n;
-                if (ts_shakhes_nozoli.Checked) array5[i] = d[i];
-                else array5[i] = 1 - d[i];
+                if (ts_shakhes_nozoli.Checked) array_shakhes_vikor[i] = d[i];
+                else array_shakhes_vikor[i] = 1 - d[i];
             }
 
             dataGridView2.Rows.Clear();
@@ -482,7 +482,7 @@ namespace topsis3
                 dataGridView2[0, i].Style.BackColor = Color.Aqua;
                 dataGridView2[1, i].Style.BackColor = Color.LawnGreen;
                 dataGridView2[0, i].Value = dataGridView1[0, i + 3].Value;
-                dataGridView2[1, i].Value = System.Math.Round(array5[i], ragham_ashar);
+                dataGridView2[1, i].Value = System.Math.Round(array_shakhes_vikor[i], ragham_ashar);
                 
             }
 

@@ -71,7 +71,7 @@ namespace topsis3
                     tb_khebreh.Text = ((Excel.Range)range.Cells[2,3]).Value2.ToString();
                 }
                 progressBar1.Visible = true;
-                c_m();
+                build_matris();
                 progressBar1.Visible = true;
                 dynamic col_goz;
                 for (int i = 1; i <= y; i++)

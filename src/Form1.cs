@@ -1,11 +1,11 @@
 /*
  * Holds the main form's state for a scoring and ranking workflow: the per-stage numeric arrays,
  * the references to every control on the form, and a few flags that steer event handling. The
- * constructor builds the controls, and button1_Click hands its work to c_m. All arrays start out
- * null and are shared by whatever code fills them. Because they are plain fields on one form
- * instance, each stage reads what an earlier stage left behind, so the stages must run in order.
- * Several interop namespaces are imported next to Windows Forms, which is why the declarations
- * below are fully qualified.
+ * constructor builds the controls, and button1_Click hands its work to build_matris. All arrays
+ * start out null and are shared by whatever code fills them. Because they are plain fields on one
+ * form instance, each stage reads what an earlier stage left behind, so the stages must run in
+ * order. Several interop namespaces are imported next to Windows Forms, which is why the
+ * declarations below are fully qualified.
  */
 using System;
 using System.ComponentModel;
@@ -26,8 +26,8 @@ namespace topsis3
         /// </summary>
         public int y = 0, x = 0, z=0, ragham_ashar = 0;
 
-        //آرایه جمع هر گزینه
-        double[] array5;
+        //آرایه شاخص ویکور هر گزینه
+        double[] array_shakhes_vikor;
 
         //رنج آرایه داده ها
         double[,,] array_matris_asli;
@@ -55,7 +55,7 @@ namespace topsis3
         /// Four one-dimensional arrays declared together. Each is null until assigned, and code
         /// that pairs them by index depends on them having equal lengths.
         /// </summary>
-        double[] arr_behinhe_mosbat, arr_behineh_manfi, arr_fasele_mosbat, arr_fasele_manfi;
+        double[] arr_behineh_mosbat, arr_behineh_manfi, arr_fasele_mosbat, arr_fasele_manfi;
 
         /// <summary>
         /// Control fields are written fully qualified so that a name such as Button or Label cannot
@@ -205,15 +205,15 @@ namespace topsis3
         private System.Windows.Forms.ToolStripMenuItem ts_shakhes_soudi;
 
         /// <summary>
-        /// These initializers restate the C# defaults (false), so removing them changes nothing.
-        /// They are private instance state that event handlers can check and set across calls.
+        /// create_matris: a matrix has been built; run_tester: its results have been computed;
+        /// stop_combo_run: the next change of expert leaves the grid as it is.
         /// </summary>
         private bool create_matris = false;
         private bool run_tester = false;
         private bool stop_combo_run = false;
         /// <summary>
-        /// The starting value 99999999 is kept exactly as written, and any comparison against it
-        /// depends on that exact number.
+        /// The expert whose matrix the grid shows; 99999999 while none is shown, so that
+        /// cb_khebreh_SelectedIndexChanged neither saves nor loads a matrix.
         /// </summary>
         private int comboindex_befor = 99999999;
         private bool delete_curent_expert = false;
@@ -237,12 +237,12 @@ namespace topsis3
        
         /// <summary>
         /// The handler ignores sender and e and does no work of its own. Whatever button1 does is
-        /// what c_m does, and any exception from c_m surfaces on the UI thread inside the click
-        /// event.
+        /// what build_matris does, and any exception from build_matris surfaces on the UI thread
+        /// inside the click event.
         /// </summary>
         private void button1_Click(object sender, EventArgs e)
         {
-            c_m();
+            build_matris();
         }
 
 
