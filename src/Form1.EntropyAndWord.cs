@@ -41,19 +41,16 @@ namespace topsis3
             for (int j = 0; j < y; j++)
             {
                 double th = 0;
-                double th1;
                 for (int i = 0; i < x; i++)
                 {
                     if (arr[i, j] == 0) arr[i, j] = 1e-13;
                     th += (arr[i, j]);
 
                 }
-                th1 = 0;
                 int k1 = 0;
                 while (k1 < x)
                 {
-                    th1 = arr[k1, j] / th;
-                    arr[k1, j] = th1;
+                    arr[k1, j] = arr[k1, j] / th;
                     k1++;
                 }
             }

@@ -18,7 +18,7 @@ namespace topsis3
             }
             else
             {
-                Microsoft.Office.Interop.Excel.Application xcelApp = null;
+                Microsoft.Office.Interop.Excel.Application xlApp = null;
                 Microsoft.Office.Interop.Excel._Workbook xlWorkbook = null;
                 try
                 {
@@ -27,11 +27,11 @@ namespace topsis3
                     btn_save_excel_complite.Enabled = false;//غیر فعال کردن کلید ذخیره کامل اکسل
                     btn_save_excel_complite.Text = "...در حال اجرا...";//تغییر متن کلید ذخیره کامل اکسل
 
-                    xcelApp = new Microsoft.Office.Interop.Excel.Application();//تعریف محیط اکسل 
-                    xlWorkbook = xcelApp.Workbooks.Add(Microsoft.Office.Interop.Excel.XlSheetType.xlWorksheet);//اضافه کردن دفتر اکسل
-                    Microsoft.Office.Interop.Excel._Worksheet MySheet = (Microsoft.Office.Interop.Excel._Worksheet)xcelApp.ActiveSheet;//تعریف شیت اکسل
-                    xcelApp.DisplayAlerts = false;//پنهان سازی تغییرات اکسل
-                    xcelApp.Visible = false;//عدم نمایش اکسل
+                    xlApp = new Microsoft.Office.Interop.Excel.Application();//تعریف محیط اکسل 
+                    xlWorkbook = xlApp.Workbooks.Add(Microsoft.Office.Interop.Excel.XlSheetType.xlWorksheet);//اضافه کردن دفتر اکسل
+                    Microsoft.Office.Interop.Excel._Worksheet MySheet = (Microsoft.Office.Interop.Excel._Worksheet)xlApp.ActiveSheet;//تعریف شیت اکسل
+                    xlApp.DisplayAlerts = false;//پنهان سازی تغییرات اکسل
+                    xlApp.Visible = false;//عدم نمایش اکسل
 
                     #region مشخصات
                     MySheet.Cells[1, 1] = "تعداد گزینه ها";
@@ -196,10 +196,7 @@ namespace topsis3
 
                     if (saveFileDialog1.ShowDialog() == DialogResult.OK)
                     {
-                        object misValue = saveFileDialog1.FileName;
-                        xlWorkbook.SaveAs(misValue, Microsoft.Office.Interop.Excel.XlFileFormat.xlOpenXMLWorkbook, Type.Missing, Type.Missing, false, false, Microsoft.Office.Interop.Excel.XlSaveAsAccessMode.xlNoChange, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
-                        FileInfo file_name_excel = new FileInfo(saveFileDialog1.FileName);
-                        string name_file_open_excel = file_name_excel.Name;
+                        xlWorkbook.SaveAs(saveFileDialog1.FileName, Microsoft.Office.Interop.Excel.XlFileFormat.xlOpenXMLWorkbook, Type.Missing, Type.Missing, false, false, Microsoft.Office.Interop.Excel.XlSaveAsAccessMode.xlNoChange, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
                         MessageBox.Show("فایل مراحل اکسل در محل انتخابی با موفقیت ذخیره گردید");
                     }
                     #endregion
@@ -212,7 +209,7 @@ namespace topsis3
 
                     #region "بستن اکسل"
                     xlWorkbook.Close(0, Type.Missing, Type.Missing);
-                    xcelApp.Quit();
+                    xlApp.Quit();
                     #endregion
                 }
                 #region "تشخیص خطا"
@@ -224,7 +221,7 @@ namespace topsis3
                     btn_save_excel_complite.Text = "ذخیره تمام مراحل";
                     progressBar1.Visible = false;
                     if (xlWorkbook != null) xlWorkbook.Close(0, Type.Missing, Type.Missing);
-                    if (xcelApp != null) xcelApp.Quit();
+                    if (xlApp != null) xlApp.Quit();
                 }
                 #endregion
             }

@@ -16,7 +16,7 @@ namespace topsis3
 				if(number == 0 || number == 1|| number == 2)
 				{
 					Microsoft.Office.Interop.Excel.Application application_object_pr = new Microsoft.Office.Interop.Excel.Application();
-					Microsoft.Office.Interop.Excel.Workbook workbook_object_pr = application_object_pr.Workbooks.Add((Microsoft.Office.Interop.Excel.XlSheetType)Microsoft.Office.Interop.Excel.XlSheetType.xlWorksheet);
+					application_object_pr.Workbooks.Add(Microsoft.Office.Interop.Excel.XlSheetType.xlWorksheet);
 					Microsoft.Office.Interop.Excel.Worksheet workbook_object_worksheet = (Microsoft.Office.Interop.Excel.Worksheet)application_object_pr.ActiveSheet;
 					application_object_pr.Visible = true;
 					if(number==0)
@@ -26,11 +26,11 @@ namespace topsis3
 					if(number==2)
 						workbook_object_worksheet.Cells[1, 1] = "ماتریس وزین";
 					workbook_object_worksheet.Cells[1, 1].Interior.Color = System.Drawing.ColorTranslator.ToOle(System.Drawing.Color.Yellow);
-					for(Int32 j = 9; j <= (Int32)(y+8); j++)
+					for(Int32 j = 9; j <= y+8; j++)
 		            {
 						workbook_object_worksheet.Cells[1, j-7] = dataGridView1[j-8, 2].Value.ToString();
 						workbook_object_worksheet.Cells[1, j-7].Interior.Color = System.Drawing.ColorTranslator.ToOle(System.Drawing.Color.Aqua);
-						for(Int32 i=9;i<=(Int32)(x+8);i++)
+						for(Int32 i=9;i<=x+8;i++)
 						{
 							if(number==0)
 								workbook_object_worksheet.Cells[i-7, j-7] = Math.Round(array_miangin[i-9,j-9],ragham_ashar).ToString();
@@ -48,7 +48,7 @@ namespace topsis3
 				else if(number == 3)
 				{
 					Microsoft.Office.Interop.Excel.Application application_object_pr = new Microsoft.Office.Interop.Excel.Application();
-					Microsoft.Office.Interop.Excel.Workbook workbook_object_pr = application_object_pr.Workbooks.Add((Microsoft.Office.Interop.Excel.XlSheetType)Microsoft.Office.Interop.Excel.XlSheetType.xlWorksheet);
+					application_object_pr.Workbooks.Add(Microsoft.Office.Interop.Excel.XlSheetType.xlWorksheet);
 					Microsoft.Office.Interop.Excel.Worksheet workbook_object_worksheet = (Microsoft.Office.Interop.Excel.Worksheet)application_object_pr.ActiveSheet;
 					application_object_pr.Visible = true;
 					workbook_object_worksheet.Cells[1,1] = "راه حل بهینه";
@@ -57,7 +57,7 @@ namespace topsis3
 					workbook_object_worksheet.Cells[2,1].Interior.Color = System.Drawing.ColorTranslator.ToOle(System.Drawing.Color.Beige);
 					workbook_object_worksheet.Cells[3,1] = "منفی";
 					workbook_object_worksheet.Cells[3,1].Interior.Color = System.Drawing.ColorTranslator.ToOle(System.Drawing.Color.Beige);
-					for(Int32 j = 9; j <= (Int32)(y+8); j++)
+					for(Int32 j = 9; j <= y+8; j++)
 					{
 						workbook_object_worksheet.Cells[1, j-7] = dataGridView1[j-8, 2].Value.ToString();
 						workbook_object_worksheet.Cells[1, j-7].Interior.Color = System.Drawing.ColorTranslator.ToOle(System.Drawing.Color.Aqua);
@@ -68,7 +68,7 @@ namespace topsis3
 				else if(number==4)
 				{
 					Microsoft.Office.Interop.Excel.Application application_object_pr = new Microsoft.Office.Interop.Excel.Application();
-					Microsoft.Office.Interop.Excel.Workbook workbook_object_pr = application_object_pr.Workbooks.Add((Microsoft.Office.Interop.Excel.XlSheetType)Microsoft.Office.Interop.Excel.XlSheetType.xlWorksheet);
+					application_object_pr.Workbooks.Add(Microsoft.Office.Interop.Excel.XlSheetType.xlWorksheet);
 					Microsoft.Office.Interop.Excel.Worksheet workbook_object_worksheet = (Microsoft.Office.Interop.Excel.Worksheet)application_object_pr.ActiveSheet;
 					application_object_pr.Visible = true;
 					workbook_object_worksheet.Cells[1,1] = "سودمندی و تاسف";

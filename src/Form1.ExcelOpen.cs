@@ -41,7 +41,7 @@ public partial class Form1:Form
 					}
 					else
 					{
-						tb_goz.Text = (string)(range.Cells[2, 1] as Microsoft.Office.Interop.Excel.Range).Value2.ToString();
+						tb_goz.Text = (range.Cells[2, 1] as Microsoft.Office.Interop.Excel.Range).Value2.ToString();
 					}
 					if ((range.Cells[2, 2] as Microsoft.Office.Interop.Excel.Range).Value2 == null)
 					{
@@ -49,7 +49,7 @@ public partial class Form1:Form
 					}
 					else
 					{
-						tb_meyar.Text = (string)(range.Cells[2, 2] as Microsoft.Office.Interop.Excel.Range).Value2.ToString();
+						tb_meyar.Text = (range.Cells[2, 2] as Microsoft.Office.Interop.Excel.Range).Value2.ToString();
 					}
 					if ((range.Cells[2, 3] as Microsoft.Office.Interop.Excel.Range).Value2 == null)
 					{
@@ -57,7 +57,7 @@ public partial class Form1:Form
 					}
 					else
 					{
-						tb_khebreh.Text = (string)(range.Cells[2, 3] as Microsoft.Office.Interop.Excel.Range).Value2.ToString();
+						tb_khebreh.Text = (range.Cells[2, 3] as Microsoft.Office.Interop.Excel.Range).Value2.ToString();
 					}
 					build_matris();
 					progressBar1.Visible = true;
@@ -81,7 +81,7 @@ public partial class Form1:Form
 						}
 						else
 						{
-							dataGridView1[i, 2].Value = (string)(range.Cells[9, i + 1] as Microsoft.Office.Interop.Excel.Range).Value2.ToString();
+							dataGridView1[i, 2].Value = (range.Cells[9, i + 1] as Microsoft.Office.Interop.Excel.Range).Value2.ToString();
 						}
 						progressBar1.Value = i * 100 / y;
 					}
@@ -93,7 +93,7 @@ public partial class Form1:Form
 						}
 						else
 						{
-							dataGridView1[0, j + 2].Value = (string)(range.Cells[j + 9, 1] as Microsoft.Office.Interop.Excel.Range).Value2.ToString();
+							dataGridView1[0, j + 2].Value = (range.Cells[j + 9, 1] as Microsoft.Office.Interop.Excel.Range).Value2.ToString();
 						}
 					}
 					int num = 9;

@@ -135,8 +135,7 @@ namespace topsis3
                     // پیغام ذخیره شدن فایل در مسیر مورد نظر
                     if (oFile.ShowDialog() == DialogResult.OK)
                     {
-                        object filePath = oFile.FileName;
-                        workbook.SaveAs(filePath, excel.XlFileFormat.xlOpenXMLWorkbook, Type.Missing, Type.Missing,
+                        workbook.SaveAs(oFile.FileName, excel.XlFileFormat.xlOpenXMLWorkbook, Type.Missing, Type.Missing,
                            false, false, excel.XlSaveAsAccessMode.xlNoChange, Type.Missing, Type.Missing, Type.Missing,
                             Type.Missing, Type.Missing);
 

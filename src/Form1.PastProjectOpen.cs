@@ -119,7 +119,7 @@ namespace topsis3
                 }
 
                 int q = 9;
-                for (int row_haye_meyar = 1; row_haye_meyar <= z; row_haye_meyar++)
+                for (int khebreh = 1; khebreh <= z; khebreh++)
                 {
                     for (int kol_haye_goz = 1; kol_haye_goz <= y; kol_haye_goz++)
                     {
@@ -130,12 +130,12 @@ namespace topsis3
                             }
                             else
                             {
-                                array_matris_asli[row_haye_meyar - 1, radif_haye_goz - 1, kol_haye_goz - 1] = (((Excel.Range)range.Cells[radif_haye_goz + q, kol_haye_goz + 1]).Value2);
+                                array_matris_asli[khebreh - 1, radif_haye_goz - 1, kol_haye_goz - 1] = (((Excel.Range)range.Cells[radif_haye_goz + q, kol_haye_goz + 1]).Value2);
                             }
                         }
                             progressBar1.Value = (kol_haye_goz * 100) / y;
                     }
-                    array_setvalue_khebrehha[(row_haye_meyar - 1)] = 1;
+                    array_setvalue_khebrehha[(khebreh - 1)] = 1;
                     q = q + x + 2;
                 }
                 xlWorkBook.Close(0, Missing.Value, Missing.Value);
