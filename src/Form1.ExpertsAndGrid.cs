@@ -147,48 +147,48 @@ namespace topsis3
 
         /// <summary>
         /// Rewrites the clipboard text so the cells of each line come in reverse order, dropping
-        /// carriage returns. Each cell's text collects in unik. At a tab it is put in front of
-        /// khat, and at a line feed unik plus khat are appended to khodam. Example: a, tab, b, tab,
-        /// c, CR, LF becomes c, tab, b, tab, a, LF.
+        /// carriage returns. Each cell's text collects in khane. At a tab it is put in front of
+        /// khat, and at a line feed khane plus khat are appended to natijeh. Example: a, tab, b,
+        /// tab, c, CR, LF becomes c, tab, b, tab, a, LF.
         /// </summary>
         private void clipboard_error_rtl()
         {
             string text = Clipboard.GetText();
-            string unik = "";
+            string khane = "";
             string khat = "";
-            string khodam = "";
+            string natijeh = "";
 
             for (int i = 0; i < text.Length; i++)
             {
                 if (text.Substring(i, 1) == "\t")
                 {
-                    khat = "\t" + unik + khat;
-                    unik = "";
+                    khat = "\t" + khane + khat;
+                    khane = "";
                 }
                 else if (text.Substring(i, 1) == "\n")
                 {
-                    khodam = khodam + unik + khat;
-                    unik = "";
+                    natijeh = natijeh + khane + khat;
+                    khane = "";
                     khat = "";
-                    khodam = khodam + "\n";
+                    natijeh = natijeh + "\n";
                 }
                 else if (text.Substring(i, 1) == "\r")
                 {
                 }
                 else
                 {
-                    unik += text.Substring(i, 1);
+                    khane += text.Substring(i, 1);
                 }
 
-                // When the text ends in a line feed, unik and khat are already empty here, so
+                // When the text ends in a line feed, khane and khat are already empty here, so
                 // nothing is added twice.
                 if (i == text.Length - 1)// being a signal for passing last paragraph of text
                 {
-                    khodam = khodam + unik + khat;
+                    natijeh = natijeh + khane + khat;
                 }
 
             }
-            Clipboard.SetText(khodam);
+            Clipboard.SetText(natijeh);
 
         }
         private void dataGridView1_KeyDown(object sender, KeyEventArgs e)
