@@ -209,7 +209,9 @@ namespace topsis3
 
                     #region "بستن اکسل"
                     xlWorkbook.Close(0, Type.Missing, Type.Missing);
+                    xlWorkbook = null;
                     xlApp.Quit();
+                    xlApp = null;
                     #endregion
                 }
                 #region "تشخیص خطا"

@@ -166,7 +166,9 @@ namespace topsis3
                     progressBar1.Visible = false;
                     //  بستن ودستور بستن برنامه اکسل 
                     workbook.Close(0, Type.Missing, Type.Missing);
+                    workbook = null;
                     app.Quit();
+                    app = null;
                 }
                 catch (Exception ex)
                 {
